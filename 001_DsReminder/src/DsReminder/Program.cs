@@ -25,8 +25,9 @@ namespace DsReminder
                 form.initForm(int.Parse(settings["SlideInterval"]), int.Parse(settings["ShowInterval"]));
                 form.getWebPage(settings["UrlFormat"], language, elapsedDays, Utils.GetMacAddress());
 
+                int pageTimeLimit = int.Parse(settings["PageTimeLimit"]);
                 Stopwatch stopWatch = Stopwatch.StartNew();
-                while (!form.GetWebPageSuccess && stopWatch.ElapsedMilliseconds < int.Parse(settings["PageTimeLimit"]))
+                while (!form.GetWebPageSuccess && stopWatch.ElapsedMilliseconds < pageTimeLimit)
                     Application.DoEvents();
                 if (form.GetWebPageSuccess) form.ShowForm();
                 else form.ShowLocalForm(language);
