@@ -17,8 +17,8 @@ public class Utils
     // Reading reg
     public static string ReadRegistryString(string keyname)
     {
-        RegistryKey key = Registry.CurrentUser.OpenSubKey("Software").OpenSubKey("DorviVik").OpenSubKey("DorviVik");
-        return (string) key.GetValue(keyname);
+        using (RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\DorviVik\DorviVik"))
+            return (string) key?.GetValue(keyname);
     }
     
 
@@ -184,10 +184,10 @@ public class Utils
     {
         // This writes under HKCU, so no admin rights are needed. The DWORD value is named after
         // the executable.
-        RegistryKey key = Registry.CurrentUser.CreateSubKey(String.Concat(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\", feature),
-            RegistryKeyPermissionCheck.ReadWriteSubTree);
-        if (key != null)
-            key.SetValue(appName, value, RegistryValueKind.DWord);
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(String.Concat(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\", feature),
+            RegistryKeyPermissionCheck.ReadWriteSubTree))
+            if (key != null)
+                key.SetValue(appName, value, RegistryValueKind.DWord);
     }
 
     public static void SetBrowserEmulationMode(uint mode)
@@ -199,10 +199,10 @@ public class Utils
         // This key controls the emulation
         string feature = "FEATURE_BROWSER_EMULATION";
 
-        key = Registry.CurrentUser.CreateSubKey(String.Concat(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\", feature),
-        RegistryKeyPermissionCheck.ReadWriteSubTree);
-        if (key != null)
-            key.SetValue(appName, mode, RegistryValueKind.DWord);
+        using (key = Registry.CurrentUser.CreateSubKey(String.Concat(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\", feature),
+        RegistryKeyPermissionCheck.ReadWriteSubTree))
+            if (key != null)
+                key.SetValue(appName, mode, RegistryValueKind.DWord);
     }
 
 }

@@ -111,11 +111,16 @@ public class UserFormTests
                     PumpUntil(() => File.Exists(log) && File.ReadAllLines(log).Length >= starts);
                 }
                 Assert.Equal(2, File.ReadAllLines(log).Length);
+                // Without the application's key, as before the installer ran, nothing starts either.
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\DorviVik");
+                form.SlideFormIn();
+                ((Button)form.Controls["btnStartDorvivik"]).PerformClick();
+                Assert.False(form.Visible);
             }
         }
         finally
         {
-            if (installed != null) key.SetValue("installdir", installed);
+            if (installed != null) Registry.CurrentUser.CreateSubKey(@"Software\DorviVik\DorviVik").SetValue("installdir", installed);
         }
     }
 
