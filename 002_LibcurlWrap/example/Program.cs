@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
 using System.Text;
 
@@ -29,12 +30,13 @@ namespace LibcurlWrap.Example
 
         public static int Main(string[] args)
         {
-            var body = new StringBuilder();
+            var body = new MemoryStream();
             // The buffer is not NUL-terminated, so only its first size * nitems bytes are the body.
             Write_CallBack receiver = (buffer, size, nitems, out_str) =>
             {
-                byte[] bytes = Encoding.UTF8.GetBytes(buffer);
-                body.Append(Encoding.UTF8.GetString(bytes, 0, (int)Math.Min(bytes.Length, size * nitems)));
+                byte[] bytes = new byte[size * nitems];
+                Marshal.Copy(buffer, bytes, 0, bytes.Length);
+                body.Write(bytes, 0, bytes.Length);
                 return size * nitems;
             };
 
@@ -57,7 +59,7 @@ namespace LibcurlWrap.Example
             curl_easy_cleanup(curl);
             curl_slist_free_all(headers);
 
-            Console.WriteLine(body);
+            Console.WriteLine(Encoding.UTF8.GetString(body.ToArray()));
             Console.WriteLine("result: " + result + " (" + (int)result + ")");
             return (int)result;
         }

@@ -8,5 +8,5 @@ namespace LibcurlWrap
     /// fail with CURLE_WRITE_ERROR.
     /// </summary>
     [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    public delegate uint Write_CallBack(string buffer, uint size, uint nitems, IntPtr out_str);
+    public delegate uint Write_CallBack(IntPtr buffer, uint size, uint nitems, IntPtr out_str);
 }

@@ -9,7 +9,8 @@ public class LibcurlTests
     [Fact]
     public void ExampleFetchesTheBodyAndSendsTheHeaderList()
     {
-        using (var server = new PageServer("<p>parts today</p>"))
+        // The body's NUL byte is data: the callback's buffer holds size * nitems bytes, not a C string.
+        using (var server = new PageServer("<p>parts today</p>\0<p>and more</p>"))
         {
             var output = new StringWriter();
             TextWriter console = Console.Out;
@@ -19,7 +20,7 @@ public class LibcurlTests
             finally { Console.SetOut(console); }
             Assert.Equal((int)CURLcode.CURLE_OK, result);
             Assert.Equal("LibcurlWrap", server.LastRequest.Headers["X-Requested-With"]);
-            Assert.Contains("header: Accept: text/html\nheader: X-Requested-With: LibcurlWrap\n<p>parts today</p>\n", output.ToString());
+            Assert.Contains("header: Accept: text/html\nheader: X-Requested-With: LibcurlWrap\n<p>parts today</p>\0<p>and more</p>\n", output.ToString());
         }
     }
 
