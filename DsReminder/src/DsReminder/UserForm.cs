@@ -245,7 +245,7 @@ namespace DsReminder
             int formOutTop = Screen.PrimaryScreen.WorkingArea.Bottom + (-6 + 2 - Height);
 
             // Show the window without activating it
-            Module1.ShowWindow(this.Handle, SW_SHOWNOACTIVATE);
+            NativeMethods.ShowWindow(this.Handle, SW_SHOWNOACTIVATE);
 
             System.Diagnostics.Stopwatch stopWatch = System.Diagnostics.Stopwatch.StartNew();
 
@@ -254,7 +254,7 @@ namespace DsReminder
             // keeps clicks handled, so Close can start SlideFormOut mid-slide.
             for (int i = formInTop; i > formOutTop; i--)
             {
-                Module1.SetWindowPos(this.Handle, HWND_TOPMOST, this.Left, i, this.Width, this.Height, SWP_NOACTIVATE);
+                NativeMethods.SetWindowPos(this.Handle, HWND_TOPMOST, this.Left, i, this.Width, this.Height, SWP_NOACTIVATE);
                 if (stopWatch.ElapsedMilliseconds < SlideInterval)
                     while (stopWatch.ElapsedMilliseconds < SlideInterval) Application.DoEvents();
                 stopWatch.Reset();
@@ -275,7 +275,7 @@ namespace DsReminder
             stopWatch = System.Diagnostics.Stopwatch.StartNew();
             for (int i = formInTop; i < formOutTop; i++)
             {
-                Module1.SetWindowPos(this.Handle, HWND_TOPMOST, this.Left, i, this.Width, this.Height, SWP_NOACTIVATE);
+                NativeMethods.SetWindowPos(this.Handle, HWND_TOPMOST, this.Left, i, this.Width, this.Height, SWP_NOACTIVATE);
                 if (stopWatch.ElapsedMilliseconds < SlideInterval)
                     while (stopWatch.ElapsedMilliseconds < SlideInterval) Application.DoEvents();
                 stopWatch.Reset();

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace DsReminder
 {
-    public static class Module1
+    public static class NativeMethods
     {
         [DllImport("user32.dll")]
         public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
