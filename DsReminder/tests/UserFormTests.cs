@@ -129,7 +129,7 @@ public class UserFormTests
     {
         using (var form = new UserForm())
         {
-            foreach (string name in new[] { "btnCloseForm", "button1" })
+            foreach (string name in new[] { "btnCloseForm", "btnCloseX" })
             {
                 form.initForm(0, 0);
                 form.SlideFormIn();

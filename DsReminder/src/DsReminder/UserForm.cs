@@ -22,7 +22,7 @@ namespace DsReminder
         private System.Windows.Forms.Button btnStartDorvivik;
         private System.Windows.Forms.Button btnCloseForm;
         private System.Windows.Forms.PictureBox pbDorviVikLogo;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnCloseX;
         private System.Windows.Forms.WebBrowser webBrowser1;
         private System.ComponentModel.Container components;
 
@@ -62,7 +62,7 @@ namespace DsReminder
             this.btnStartDorvivik = new System.Windows.Forms.Button();
             this.btnCloseForm = new System.Windows.Forms.Button();
             this.pbDorviVikLogo = new System.Windows.Forms.PictureBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnCloseX = new System.Windows.Forms.Button();
             this.webBrowser1 = new System.Windows.Forms.WebBrowser();
             ((System.ComponentModel.ISupportInitialize)(this.pbDorviVikLogo)).BeginInit();
             this.SuspendLayout();
@@ -98,20 +98,20 @@ namespace DsReminder
             this.pbDorviVikLogo.TabIndex = 4;
             this.pbDorviVikLogo.TabStop = false;
             // 
-            // button1
+            // btnCloseX
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.BackColor = System.Drawing.Color.Azure;
-            this.button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.button1.FlatAppearance.BorderColor = System.Drawing.Color.DarkGray;
-            this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.button1.Image = ((System.Drawing.Image)(resources.GetObject("button1.Image")));
-            this.button1.Location = new System.Drawing.Point(356, 5);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(21, 21);
-            this.button1.TabIndex = 5;
-            this.button1.UseVisualStyleBackColor = false;
-            this.button1.Click += new System.EventHandler(this.btnCloseForm_Click);
+            this.btnCloseX.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnCloseX.BackColor = System.Drawing.Color.Azure;
+            this.btnCloseX.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCloseX.FlatAppearance.BorderColor = System.Drawing.Color.DarkGray;
+            this.btnCloseX.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCloseX.Image = ((System.Drawing.Image)(resources.GetObject("btnCloseX.Image")));
+            this.btnCloseX.Location = new System.Drawing.Point(356, 5);
+            this.btnCloseX.Name = "btnCloseX";
+            this.btnCloseX.Size = new System.Drawing.Size(21, 21);
+            this.btnCloseX.TabIndex = 5;
+            this.btnCloseX.UseVisualStyleBackColor = false;
+            this.btnCloseX.Click += new System.EventHandler(this.btnCloseForm_Click);
             // 
             // webBrowser1
             // 
@@ -133,7 +133,7 @@ namespace DsReminder
             this.CancelButton = this.btnCloseForm;
             this.ClientSize = new System.Drawing.Size(382, 522);
             this.Controls.Add(this.webBrowser1);
-            this.Controls.Add(this.button1);
+            this.Controls.Add(this.btnCloseX);
             this.Controls.Add(this.pbDorviVikLogo);
             this.Controls.Add(this.btnCloseForm);
             this.Controls.Add(this.btnStartDorvivik);
