@@ -180,11 +180,10 @@ namespace DsReminder
       // loaded.
       GetWebPageSuccess = false;
 
-      String url_format = url;
       int randomInt = randomizer.Next(10);
       // The url is a format string: {0} language, {1} elapsedDays, {2} a random 0 to 9, {3}
       // macaddress.
-      url = String.Format(url_format, user_language, elapsedDays, randomInt, macaddress);
+      url = String.Format(url, user_language, elapsedDays, randomInt, macaddress);
       webBrowser1.Navigate(url);
       webBrowser1.ObjectForScripting = this;
     }
@@ -238,11 +237,10 @@ namespace DsReminder
         {
 
             // The form starts just below the working area, 8 pixels in from its right edge.
-            Rectangle sa = Screen.PrimaryScreen.WorkingArea;
-            Top = sa.Bottom;
-            Left = Screen.PrimaryScreen.WorkingArea.Right + (-5 - 3 - Width);
+            Top = Screen.PrimaryScreen.WorkingArea.Bottom;
+            Left = Screen.PrimaryScreen.WorkingArea.Right - Width - 8;
             int formInTop = Screen.PrimaryScreen.WorkingArea.Bottom;
-            int formOutTop = Screen.PrimaryScreen.WorkingArea.Bottom + (-6 + 2 - Height);
+            int formOutTop = Screen.PrimaryScreen.WorkingArea.Bottom - Height - 4;
 
             // Show the window without activating it
             NativeMethods.ShowWindow(this.Handle, SW_SHOWNOACTIVATE);
@@ -255,8 +253,7 @@ namespace DsReminder
             for (int i = formInTop; i > formOutTop; i--)
             {
                 NativeMethods.SetWindowPos(this.Handle, HWND_TOPMOST, this.Left, i, this.Width, this.Height, SWP_NOACTIVATE);
-                if (stopWatch.ElapsedMilliseconds < SlideInterval)
-                    while (stopWatch.ElapsedMilliseconds < SlideInterval) Application.DoEvents();
+                while (stopWatch.ElapsedMilliseconds < SlideInterval) Application.DoEvents();
                 stopWatch.Reset();
                 stopWatch.Start();
             }
@@ -265,19 +262,16 @@ namespace DsReminder
         public void SlideFormOut()
         {
 
-            System.Diagnostics.Stopwatch stopWatch;
-
             int formInTop = Top;
             // The form ends 20 pixels below the working area, so it is fully off screen before
             // Hide.
             int formOutTop = Screen.PrimaryScreen.WorkingArea.Bottom + 20;
 
-            stopWatch = System.Diagnostics.Stopwatch.StartNew();
+            System.Diagnostics.Stopwatch stopWatch = System.Diagnostics.Stopwatch.StartNew();
             for (int i = formInTop; i < formOutTop; i++)
             {
                 NativeMethods.SetWindowPos(this.Handle, HWND_TOPMOST, this.Left, i, this.Width, this.Height, SWP_NOACTIVATE);
-                if (stopWatch.ElapsedMilliseconds < SlideInterval)
-                    while (stopWatch.ElapsedMilliseconds < SlideInterval) Application.DoEvents();
+                while (stopWatch.ElapsedMilliseconds < SlideInterval) Application.DoEvents();
                 stopWatch.Reset();
                 stopWatch.Start();
             }
@@ -292,8 +286,7 @@ namespace DsReminder
             if (ShowInterval != 0)
             {
                 System.Diagnostics.Stopwatch stopWatch = System.Diagnostics.Stopwatch.StartNew();
-                if (stopWatch.ElapsedMilliseconds < ShowInterval)
-                    while (stopWatch.ElapsedMilliseconds < ShowInterval) Application.DoEvents();
+                while (stopWatch.ElapsedMilliseconds < ShowInterval) Application.DoEvents();
                 SlideFormOut();
                 TopMost = false;
             }
@@ -322,14 +315,12 @@ namespace DsReminder
 
             System.Diagnostics.Stopwatch stopWatch = System.Diagnostics.Stopwatch.StartNew();
             // A short pump lets the document start loading before the slide begins.
-            if (stopWatch.ElapsedMilliseconds < 10)
-                while (stopWatch.ElapsedMilliseconds < 10) Application.DoEvents();
+            while (stopWatch.ElapsedMilliseconds < 10) Application.DoEvents();
             SlideFormIn();
             if (ShowInterval != 0)
             {
                 stopWatch = System.Diagnostics.Stopwatch.StartNew();
-                if (stopWatch.ElapsedMilliseconds < ShowInterval)
-                    while (stopWatch.ElapsedMilliseconds < ShowInterval) Application.DoEvents();
+                while (stopWatch.ElapsedMilliseconds < ShowInterval) Application.DoEvents();
                 SlideFormOut();
             }
         }
