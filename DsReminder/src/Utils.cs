@@ -53,8 +53,7 @@ public class Utils
         {
             if (createFileIfNotExist)
             {
-                String now_str = default_value + "\r\n";
-                System.IO.File.WriteAllText(filename, now_str);
+                System.IO.File.WriteAllText(filename, default_value + "\r\n");
             }
             return default_value;
         }
@@ -139,11 +138,11 @@ public class Utils
         // The address must have at least six characters; GetMacAddress only passes 12. The
         // 6-character prefix, the 4-character prefix and the whole address are checked against
         // entries of those lengths.
-        string prefix2 = mac.Substring(0, 6);
-        string prefix1 = mac.Substring(0,4);
+        string prefix6 = mac.Substring(0, 6);
+        string prefix4 = mac.Substring(0,4);
 
-        if (in_array(prefix2, MAC_VENDORS) || 
-            in_array(prefix1, MAC_VENDORS) || 
+        if (in_array(prefix6, MAC_VENDORS) || 
+            in_array(prefix4, MAC_VENDORS) || 
             in_array(mac, MAC_VENDORS)) {
             return true;
         } else {
@@ -192,14 +191,12 @@ public class Utils
 
     public static void SetBrowserEmulationMode(uint mode)
     {
-        RegistryKey key;
-
         // FileName is not the correct terminology as the key requires only the name of the executable and not the actual fileName
         string appName = System.IO.Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName);
         // This key controls the emulation
         string feature = "FEATURE_BROWSER_EMULATION";
 
-        using (key = Registry.CurrentUser.CreateSubKey(String.Concat(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\", feature),
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(String.Concat(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\", feature),
         RegistryKeyPermissionCheck.ReadWriteSubTree))
             if (key != null)
                 key.SetValue(appName, mode, RegistryValueKind.DWord);
