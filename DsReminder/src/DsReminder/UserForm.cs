@@ -237,10 +237,11 @@ namespace DsReminder
         {
 
             // The form starts just below the working area, 8 pixels in from its right edge.
-            Top = Screen.PrimaryScreen.WorkingArea.Bottom;
-            Left = Screen.PrimaryScreen.WorkingArea.Right - Width - 8;
-            int formInTop = Screen.PrimaryScreen.WorkingArea.Bottom;
-            int formOutTop = Screen.PrimaryScreen.WorkingArea.Bottom - Height - 4;
+            Rectangle workingArea = Screen.PrimaryScreen.WorkingArea;
+            Top = workingArea.Bottom;
+            Left = workingArea.Right - Width - 8;
+            int formInTop = workingArea.Bottom;
+            int formOutTop = workingArea.Bottom - Height - 4;
 
             // Show the window without activating it
             NativeMethods.ShowWindow(this.Handle, SW_SHOWNOACTIVATE);
